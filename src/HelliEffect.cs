@@ -1,0 +1,49 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class HelliEffect : MonoBehaviour
+{
+	
+	public List<Component> components;
+	
+	void Start () 
+	{	
+		// Collects every other component on this object, including Transform, so the Enter key can
+		// disable them.
+		components = new List<Component>();
+		
+		foreach(Component comp in GetComponents<Component>())
+		{
+			if(comp != this)
+			{
+				components.Add(comp);
+			}
+		}
+		
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		// Everytime the enter key is pressed, goes through the list of script components 
+		if (Input.GetKeyDown("return"))
+		{
+			
+			foreach(Component comp in components)
+			{
+				// A Transform cannot be disabled, so it is only logged.
+				if(comp.GetType()==typeof(Transform))
+				{
+					Debug.Log("Transform is here");
+				}
+				else
+				{
+					MonoBehaviour mono = comp.GetComponent<MonoBehaviour>();
+					mono.enabled = false;
+					Debug.Log(mono.GetComponent<MonoBehaviour>().name);
+				}
+			}
+			
+		}
+	}
+}

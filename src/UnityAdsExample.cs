@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UnityAdsExample : MonoBehaviour {
+
+    /// <summary>
+    /// Starts Unity Ads once, when this object's scene first runs.
+    /// </summary>
+    void Start () {
+        UnityAdsHelper.Initialize ();
+    }
+}
