@@ -69,8 +69,8 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 		if (temp < unlockedLevels) {
 			PlayerPrefs.Save();
 			loading.SetActive(true);
-			// The scene index comes from the saved count. For example, levels = 1 loads scene 3.
-			Application.LoadLevel(PlayerPrefs.GetInt("levels")+2);
+			// Picture temp loads its own level: picture 0 loads scene 3.
+			Application.LoadLevel(temp+3);
 		}
 		else{
 			levelLockedDialogue.SetActive(true);
