@@ -133,11 +133,12 @@ public class BulletHit : MonoBehaviour {
     }
 
     /// <summary>
-    /// scoreUp only accumulates; the label shows score, which Update derives from kills.
+    /// scoreUp only accumulates; the label shows score, derived from kills as in Update.
     /// </summary>
     public void ScoreIncrease(int a)
     {
         scoreUp = scoreUp + a;
+        score = GamePlayScript.dieEnemy * 85;
         scoreCal.text = "Score : " + score.ToString();
     }
 

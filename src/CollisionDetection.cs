@@ -12,8 +12,10 @@ public class CollisionDetection : MonoBehaviour {
     {
         if(collision.collider.tag=="Bullet")
         {
-            // Removed 0.8 seconds after a bullet collides; no hit count is kept.
+            // Removed 0.8 seconds after a bullet collides; the kill counts at once.
             Destroy(transform.gameObject,0.8f);
+            GamePlayScript.dieEnemy++;
+            (FindObjectOfType(typeof(BulletHit)) as BulletHit).ScoreIncrease(85);
         }
     }
 }

@@ -20,19 +20,20 @@ static class Game
 		AudioListener.volume = 1;
 		PlayerHealthScript.i = 8;
 		GamePlayScript.dieEnemy = 0;
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
+		Console.SetOut(output = new StringWriter());
 		Program.Start();
-		return output + Run(commands);
+		return Run(commands);
 	}
 
-	/// <summary>Runs the commands; returns what was printed.</summary>
+	static StringWriter output;
+
+	/// <summary>Runs the commands; returns what was printed since the last run.</summary>
 	public static string Run(params string[] commands)
 	{
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
 		foreach (string command in commands) Program.Command(command);
-		return output.ToString();
+		string printed = output.ToString();
+		output.GetStringBuilder().Clear();
+		return printed;
 	}
 
 	public static GameObject Find(string name) => Engine.Find(name);
