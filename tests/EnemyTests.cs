@@ -6,6 +6,13 @@ public class EnemyTests
 {
 	static Vector3 Place(string name) => Game.Find(name).transform.position;
 
+	// Playing clip, with the shooting sound on or off.
+	static void Plays(GameObject dino, string clip, bool sound)
+	{
+		Assert.True(dino.GetComponent<Animation>().IsPlaying(clip));
+		Assert.Equal(sound, dino.GetComponent<AudioSource>().isPlaying);
+	}
+
 	[Fact]
 	public void DinosWalkToTheirTargetThenStandFireAndBiteEveryThreeSeconds()
 	{
@@ -14,13 +21,11 @@ public class EnemyTests
 		Object.Destroy(Game.Find("dinoGroup"));
 		output += Game.Run("click next", "wait 7");
 		GameObject dino = Game.Find("dino");
-		Assert.True(dino.GetComponent<Animation>().IsPlaying("Walk"));
-		Assert.False(dino.GetComponent<AudioSource>().isPlaying);
+		Plays(dino, "Walk", false);
 		Assert.Single(output.Split('\n'), line => line == "TriggerEnter");
 		Assert.Equal(8, PlayerHealthScript.i);
 		Game.Run("wait 2.5");
-		Assert.True(dino.GetComponent<Animation>().IsPlaying("Fire"));
-		Assert.True(dino.GetComponent<AudioSource>().isPlaying);
+		Plays(dino, "Fire", true);
 		Assert.Equal(7, PlayerHealthScript.i);
 		Game.Run("wait 1.5");
 		Assert.Equal(7, PlayerHealthScript.i);
@@ -31,11 +36,9 @@ public class EnemyTests
 		Object.Destroy(Game.Find("dinoGroup"));
 		Game.Run("click next", "wait 10");
 		dino = Game.Find("dino");
-		Assert.True(dino.GetComponent<Animation>().IsPlaying("Walk"));
-		Assert.False(dino.GetComponent<AudioSource>().isPlaying);
+		Plays(dino, "Walk", false);
 		Game.Run("wait 5");
-		Assert.True(dino.GetComponent<Animation>().IsPlaying("Fire_standing"));
-		Assert.True(dino.GetComponent<AudioSource>().isPlaying);
+		Plays(dino, "Fire_standing", true);
 		Assert.Equal(8, PlayerHealthScript.i);
 		Game.Run("wait 3");
 		Assert.Equal(7, PlayerHealthScript.i);

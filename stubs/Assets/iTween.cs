@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInOutSine }
+	public enum EaseType { easeInOutSine }
 
 	Hashtable args;
 	Vector3 from, to;
@@ -36,7 +36,7 @@ public class iTween : MonoBehaviour
 	{
 		elapsed += Time.deltaTime;
 		float t = Math.Min(elapsed / (float)args["time"], 1);
-		if (args["easetype"] is EaseType ease && ease == EaseType.easeInOutSine) t = (float)(1 - Math.Cos(Math.PI * t)) / 2;
+		if (args["easetype"] is EaseType.easeInOutSine) t = (float)(1 - Math.Cos(Math.PI * t)) / 2;
 		Vector3 p = from + (to - from) * t;
 		if (Local) transform.localPosition = p;
 		else transform.position = p;
