@@ -57,7 +57,8 @@ public class BulletHit : MonoBehaviour {
                     this.gameObject.GetComponent<FPSInputController>().enabled = false;
                     spwnr.SetActive(false);
                     // Unlocks the next level by raising the stored level count.
-                    PlayerPrefs.SetInt("levels", 2);
+                    if (PlayerPrefs.GetInt("levels") < 2)
+                        PlayerPrefs.SetInt("levels", 2);
                     // Freezing time stops gameplay, but Update still runs, so the button check
                     // below keeps working.
                     Time.timeScale = 0;
@@ -73,7 +74,8 @@ public class BulletHit : MonoBehaviour {
                     PlayerHealthScript.isGamecomplete = true;
                     this.gameObject.GetComponent<FPSInputController>().enabled = false;
                     spwnr.SetActive(false);
-                    PlayerPrefs.SetInt("levels", 3);
+                    if (PlayerPrefs.GetInt("levels") < 3)
+                        PlayerPrefs.SetInt("levels", 3);
                     Time.timeScale = 0;
                 }
                 break;

@@ -129,7 +129,6 @@ public class Enemy2 : MonoBehaviour {
                         if (Application.loadedLevel==2)
                         {
                             Debug.Log("Enter in the Area");
-                            StartCoroutine("Decrease");
                             isHit = true;
                         }
                         else

@@ -9,7 +9,7 @@ public class HelliEffect : MonoBehaviour
 	void Start () 
 	{	
 		// Collects every other component on this object, including Transform, so the Enter key can
-		// disable them.
+		// disable the scripts among them.
 		components = new List<Component>();
 		
 		foreach(Component comp in GetComponents<Component>())
@@ -36,9 +36,9 @@ public class HelliEffect : MonoBehaviour
 				{
 					Debug.Log("Transform is here");
 				}
-				else
+				else if(comp is MonoBehaviour)
 				{
-					MonoBehaviour mono = comp.GetComponent<MonoBehaviour>();
+					MonoBehaviour mono = (MonoBehaviour)comp;
 					mono.enabled = false;
 					Debug.Log(mono.GetComponent<MonoBehaviour>().name);
 				}

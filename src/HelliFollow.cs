@@ -55,6 +55,7 @@ public class HelliFollow : MonoBehaviour
 	{
 		if(!colCheck)
 		{
+			colCheck = true;
 			target.gameObject.GetComponent<FPSInputController>().enabled = true;
 			fadeOutMusicCheck = true;
 			// Starting the coroutine by name lets the 3-second delay be passed as an argument.

@@ -193,18 +193,22 @@ public class MainMenuButtonScript : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("sound") == 0) {
 			AudioListener.pause = false;
 			soundButton.GetComponent<SpriteRenderer>().sprite =sound1;
+			sound = true;
 		} else {
 			AudioListener.pause = true;
 			soundButton.GetComponent<SpriteRenderer>().sprite =sound2;
+			sound = false;
 		}
 		
 		if (PlayerPrefs.GetInt ("music") == 0) {
 			musicButton.GetComponent<SpriteRenderer>().sprite =music1;
 			maincamera.audio.volume=1.0f;
+			music = true;
 		}
 		else{
 			musicButton.GetComponent<SpriteRenderer>().sprite =music2;
 			maincamera.audio.volume=0.0f;
+			music = false;
 		}
 	}
 	void Start(){

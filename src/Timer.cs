@@ -15,6 +15,10 @@ public class Timer : MonoBehaviour {
 
 	GameObject TimeForDisplay;
 	TextMesh TM;
+	void Start()
+	{
+		TM = GetComponent<TextMesh>();
+	}
 	/// <summary>
 	/// Start is taken from level time, so elapsed values count from this call, not from level load.
 	/// </summary>
@@ -32,8 +36,8 @@ public class Timer : MonoBehaviour {
 	void Update()
 	{
 
-		// When Toggle reports an interval elapsed the label is left as is; TM is never assigned
-		// here, so the display branch needs it set first.
+		// When Toggle reports an interval elapsed the label is left as is; otherwise it shows the
+		// whole seconds.
 		if(Toggle())
 		{
 		}

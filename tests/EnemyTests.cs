@@ -137,5 +137,10 @@ public class EnemyTests
 
 		Game.Start("", "load level1", "wait 0.1", "key return");
 		Assert.False(Game.Find("rotor").GetComponent<HelliRotor>().enabled);
+		GameObject second = new GameObject("secondRotor");
+		second.AddComponent<HelliEffect>();
+		HelliRotor spin = second.AddComponent<HelliRotor>();
+		Game.Run("wait 0.1", "key return");
+		Assert.False(spin.enabled);
 	}
 }

@@ -94,6 +94,11 @@ public class LevelTests
 		Game.Run("wait 0.1");
 		Assert.Equal(3, PlayerPrefs.GetInt("levels"));
 		Assert.Equal(4080, PlayerPrefs.GetInt("highScore"));
+
+		Game.Start("levels=3", "load level1", "click next");
+		GamePlayScript.dieEnemy = 25;
+		Game.Run("wait 0.1");
+		Assert.Equal(3, PlayerPrefs.GetInt("levels"));
 	}
 
 	[Fact]

@@ -34,6 +34,14 @@ public class ScriptTests
 		Assert.Equal(0, timer.GetElapsedSeconds(), 2);
 		timer.Decrement(0.5f);
 		Assert.Equal(0.5, timer.GetElapsedSeconds(), 2);
+
+		GameObject label = new GameObject("time");
+		TextMesh time = label.AddComponent<TextMesh>();
+		timer = label.AddComponent<Timer>();
+		timer.reset();
+		timer.SetTimeDuration(10);
+		Game.Run("wait 2.5");
+		Assert.Equal("2Seconds", time.text);
 	}
 
 	[Fact]
