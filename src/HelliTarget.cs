@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine;
 using System.Security;
 /// <summary>
 /// Moves toward target at speed units per second. The first collision reveals the enemies, fades
