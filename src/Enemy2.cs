@@ -142,8 +142,7 @@ public class Enemy2 : MonoBehaviour {
 
 	public float CalculateDistance(Vector3 Zombies, Vector3 target) 
 	{
-		float distance = Vector3.Distance(Zombies,target);
-		return distance;
+		return Vector3.Distance(Zombies,target);
 	}
 
 	/// <summary>

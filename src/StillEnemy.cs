@@ -111,9 +111,7 @@ public class StillEnemy : MonoBehaviour {
 	public float CalculateDistance(Vector3 Zombies , Vector3 target)
 	{
 		
-		float Dtarget = Vector3.Distance(Zombies,target);
-		
-		return Dtarget;
+		return Vector3.Distance(Zombies,target);
 	}   
 	
 	

@@ -88,8 +88,7 @@ public class Timer : MonoBehaviour {
 	{
 		if (!isPaused) {
 			seconds = Time.timeSinceLevelLoad - start - paused_seconds;
-		int local = (int) seconds;
-			return (local);
+			return (int)seconds;
 	
 		}
 		
@@ -100,8 +99,7 @@ public class Timer : MonoBehaviour {
 	{
 		if (!isPaused) {
 		seconds = Time.timeSinceLevelLoad - start - paused_seconds;
-		float loc = (float)seconds;
-			return (loc);
+			return (float)seconds;
 			
 			
 		}

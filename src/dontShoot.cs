@@ -56,8 +56,7 @@ public class dontShoot : MonoBehaviour {
 	
 	public float CalculateDistance(Vector3 Zombies, Vector3 target)
 	{
-		float calculateDist = Vector3.Distance(Zombies,target);
-		return calculateDist;
+		return Vector3.Distance(Zombies,target);
 	}
 	
 	
