@@ -32,7 +32,7 @@ public class PlayerHealthScript : MonoBehaviour {
 	 /// Hits left before failure; each HealthReduce call lowers it by one until the game is marked
 	 /// failed, and restart or menu set it back to 8.
 	 /// </summary>
-	 public static int i = 8; 
+	 public static int hitsLeft = 8; 
 
 	 void Start(){
 		isGamecomplete = false;
@@ -42,7 +42,7 @@ public class PlayerHealthScript : MonoBehaviour {
 	void Update () {		
 		// In scene 4 with no hits left, the failure sequence and health bar hiding run every
 		// frame.
-		if(Application.loadedLevel== 4 && i == 0 ){
+		if(Application.loadedLevel== 4 && hitsLeft == 0 ){
 
 			HealthReduce();
 			health.SetActive(false);
@@ -67,7 +67,7 @@ public class PlayerHealthScript : MonoBehaviour {
 						// set both to zero and they persist across scenes.
 						Time.timeScale = 1;
 						AudioListener.volume = 1;
-						i = 8;
+						hitsLeft = 8;
 						GamePlayScript.dieEnemy = 0;
 						Application.LoadLevel(Application.loadedLevel);
 
@@ -79,7 +79,7 @@ public class PlayerHealthScript : MonoBehaviour {
 						button_main.GetComponent<SpriteRenderer>().sprite = initMain;
 						Time.timeScale = 1;
 						AudioListener.volume = 1;
-						i = 8;
+						hitsLeft = 8;
 						GamePlayScript.dieEnemy = 0;
 						Application.LoadLevel(0);
 					}
@@ -109,7 +109,7 @@ public class PlayerHealthScript : MonoBehaviour {
 
 		// Failure runs only when the counter is exactly zero; notAgain limits the ad to once per
 		// failure, alternating between the two ad paths through GamePlayButtons.ads.
-		if (i == 0) {
+		if (hitsLeft == 0) {
 			
 			GamePlayButtons.dialogShow = false;
 			AudioListener.volume = 0.0f;
@@ -171,7 +171,7 @@ public class PlayerHealthScript : MonoBehaviour {
 		}
 		// Once failed, the counter stays at zero so the scene 4 check in Update keeps matching.
 		if(!isFailedGame){
-			i = i - 1;
+			hitsLeft = hitsLeft - 1;
 		}
 		
 		

@@ -13,7 +13,7 @@ public class dinoDie : AS_BulletHiter {
         Debug.Log("Game Over");
 	
 		// Zeroing the shared static health is what ends the game after the death animation starts.
-		PlayerHealthScript.i=0;
+		PlayerHealthScript.hitsLeft=0;
 	}
 	
 	// Use this for initialization

@@ -23,14 +23,14 @@ public class EnemyTests
 		GameObject dino = Game.Find("dino");
 		Plays(dino, "Walk", false);
 		Assert.Single(output.Split('\n'), line => line == "TriggerEnter");
-		Assert.Equal(8, PlayerHealthScript.i);
+		Assert.Equal(8, PlayerHealthScript.hitsLeft);
 		Game.Run("wait 2.5");
 		Plays(dino, "Fire", true);
-		Assert.Equal(7, PlayerHealthScript.i);
+		Assert.Equal(7, PlayerHealthScript.hitsLeft);
 		Game.Run("wait 1.5");
-		Assert.Equal(7, PlayerHealthScript.i);
+		Assert.Equal(7, PlayerHealthScript.hitsLeft);
 		Game.Run("wait 1.5");
-		Assert.Equal(6, PlayerHealthScript.i);
+		Assert.Equal(6, PlayerHealthScript.hitsLeft);
 
 		Game.Start("", "load level2");
 		Object.Destroy(Game.Find("dinoGroup"));
@@ -39,9 +39,9 @@ public class EnemyTests
 		Plays(dino, "Walk", false);
 		Game.Run("wait 5");
 		Plays(dino, "Fire_standing", true);
-		Assert.Equal(8, PlayerHealthScript.i);
+		Assert.Equal(8, PlayerHealthScript.hitsLeft);
 		Game.Run("wait 3");
-		Assert.Equal(7, PlayerHealthScript.i);
+		Assert.Equal(7, PlayerHealthScript.hitsLeft);
 	}
 
 	[Fact]

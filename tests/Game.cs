@@ -18,7 +18,7 @@ static class Game
 			PlayerPrefs.SetInt(pref.Split('=')[0], int.Parse(pref.Split('=')[1]));
 		Time.timeScale = 1;
 		AudioListener.volume = 1;
-		PlayerHealthScript.i = 8;
+		PlayerHealthScript.hitsLeft = 8;
 		GamePlayScript.dieEnemy = 0;
 		Console.SetOut(output = new StringWriter());
 		Program.Start();

@@ -124,7 +124,7 @@ public class LevelTests
 		GamePlayScript.dieEnemy = 3;
 		Game.Run("click failedRestart");
 		Assert.Equal(3, Application.loadedLevel);
-		Assert.Equal(8, PlayerHealthScript.i);
+		Assert.Equal(8, PlayerHealthScript.hitsLeft);
 		Assert.Equal(0, GamePlayScript.dieEnemy);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, AudioListener.volume);
@@ -132,6 +132,6 @@ public class LevelTests
 		for (int i = 0; i < 9; i++) Game.Find("player").GetComponent<PlayerHealthScript>().HealthReduce();
 		Game.Run("click failedMain");
 		Assert.Equal(0, Application.loadedLevel);
-		Assert.Equal(8, PlayerHealthScript.i);
+		Assert.Equal(8, PlayerHealthScript.hitsLeft);
 	}
 }
