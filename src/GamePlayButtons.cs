@@ -7,10 +7,9 @@ using UnityEngine;
 /// </summary>
 public class GamePlayButtons : MonoBehaviour {
     /// <summary>
-    /// The sense is inverted: ispaused is true while play runs and false while the pause dialog is
-    /// open.
+    /// True while play runs and false while the pause dialog is open.
     /// </summary>
-    public static bool ispaused = true;
+    public static bool isPlaying = true;
     public static bool ads=false;
     public GameObject unityAd;
     RaycastHit hit;
@@ -47,7 +46,7 @@ public class GamePlayButtons : MonoBehaviour {
     void Update () {
         if (Input.GetKeyDown(KeyCode.Escape) && dialogShow) {
             player.GetComponent<FPSInputController>().enabled = false;
-            ispaused=false;
+            isPlaying=false;
             // Each pause flips the ads flag, so pauses alternate between an interstitial and the
             // unityAd object.
             if(ads)
@@ -92,7 +91,7 @@ public class GamePlayButtons : MonoBehaviour {
                         }
                         pauseButton.GetComponent<SpriteRenderer>().sprite =initPause;
                         player.GetComponent<FPSInputController>().enabled = false;
-                        ispaused=false;
+                        isPlaying=false;
                         pauseButton.SetActive(false);
                         dia_pause.SetActive (true);
                         button_main.SetActive (true);
@@ -112,7 +111,7 @@ public class GamePlayButtons : MonoBehaviour {
                         Time.timeScale=1.0f;
                         isGamePaused=false;
                         player.GetComponent<FPSInputController>().enabled = true;
-                        ispaused=true;
+                        isPlaying=true;
                         dia_pause.SetActive (false);
                         button_main.SetActive (false);
                         button_res.SetActive (false);
@@ -124,7 +123,7 @@ public class GamePlayButtons : MonoBehaviour {
                         button_rest.GetComponent<SpriteRenderer>().sprite =initRes;
                         Time.timeScale=1.0f;
                         player.GetComponent<FPSInputController>().enabled = true;
-                        ispaused=true;
+                        isPlaying=true;
                         // The kill counter is static and survives scene loads, so it is cleared
                         // before the level reloads.
                         GamePlayScript.dieEnemy=0;
@@ -138,7 +137,7 @@ public class GamePlayButtons : MonoBehaviour {
                         Time.timeScale=1.0f;
                         GamePlayScript.dieEnemy=0;
                         player.GetComponent<FPSInputController>().enabled = true;
-                        ispaused=true;
+                        isPlaying=true;
                         Application.LoadLevel (0);
                     }
                 }
