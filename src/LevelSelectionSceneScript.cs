@@ -62,15 +62,15 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 	{
 		audio.PlayOneShot(sound_touch);
 	}
-	public void CheckLevelLocked (int temp)
+	public void CheckLevelLocked (int picture)
 	{
 		audio.PlayOneShot(sound_touch);
 		
-		if (temp < unlockedLevels) {
+		if (picture < unlockedLevels) {
 			PlayerPrefs.Save();
 			loading.SetActive(true);
-			// Picture temp loads its own level: picture 0 loads scene 3.
-			Application.LoadLevel(temp+3);
+			// Each picture loads its own level: picture 0 loads scene 3.
+			Application.LoadLevel(picture+3);
 		}
 		else{
 			levelLockedDialogue.SetActive(true);
@@ -78,10 +78,10 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 			levelLockedDialogue.transform.GetChild(0).gameObject.SetActive(true);
 		}
 	}
-	public void LevelLockDisplay(int temp)
+	public void LevelLockDisplay(int unlocked)
 	{
-		// Locks from index temp onward are shown. Entries below temp keep their scene state.
-		for(int i = temp; i < Locks.Length;i++)
+		// Locks from index unlocked onward are shown. Entries below it keep their scene state.
+		for(int i = unlocked; i < Locks.Length;i++)
 		{
 			Locks[i].SetActive(true);
 		}
