@@ -101,8 +101,8 @@ public class BulletHit : MonoBehaviour {
 
         // The level button is a 3D sprite, so clicks are found by raycasting from the mouse rather
         // than through UI events.
-        Ray ray2 = Cam.ScreenPointToRay(Input.mousePosition);
-        if (Input.GetMouseButtonUp(0) && Physics.Raycast(ray2, out hit) && hit.collider.gameObject == button_level)
+        Ray ray = Cam.ScreenPointToRay(Input.mousePosition);
+        if (Input.GetMouseButtonUp(0) && Physics.Raycast(ray, out hit) && hit.collider.gameObject == button_level)
         {
             button_level.GetComponent<SpriteRenderer>().sprite = initLevel;
             // Clearing continueLevel stops the score check from reopening the dialog, so play can
@@ -120,7 +120,7 @@ public class BulletHit : MonoBehaviour {
 
         }
         // Pressing swaps in the pressed sprite; the release branch above restores it.
-        if (Input.GetMouseButtonDown(0) && Physics.Raycast(ray2, out hit) && hit.collider.gameObject == button_level)
+        if (Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hit) && hit.collider.gameObject == button_level)
         {
             button_level.GetComponent<SpriteRenderer>().sprite = pressLevel;
         }

@@ -140,9 +140,9 @@ public class Enemy2 : MonoBehaviour {
        
 	}
 
-	public float CalculateDistance(Vector3 Zombies, Vector3 target) 
+	public float CalculateDistance(Vector3 position, Vector3 target) 
 	{
-		return Vector3.Distance(Zombies,target);
+		return Vector3.Distance(position,target);
 	}
 
 	/// <summary>

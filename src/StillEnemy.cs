@@ -108,10 +108,10 @@ public class StillEnemy : MonoBehaviour {
 		}
 	}
 	
-	public float CalculateDistance(Vector3 Zombies , Vector3 target)
+	public float CalculateDistance(Vector3 position , Vector3 target)
 	{
 		
-		return Vector3.Distance(Zombies,target);
+		return Vector3.Distance(position,target);
 	}   
 	
 	

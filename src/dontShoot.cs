@@ -54,9 +54,9 @@ public class dontShoot : MonoBehaviour {
 	}
 	
 	
-	public float CalculateDistance(Vector3 Zombies, Vector3 target)
+	public float CalculateDistance(Vector3 position, Vector3 target)
 	{
-		return Vector3.Distance(Zombies,target);
+		return Vector3.Distance(position,target);
 	}
 	
 	
